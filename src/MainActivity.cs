@@ -4,7 +4,7 @@ using Android.Runtime;
 using AndroidX.AppCompat.App;
 using AndroidX.AppCompat.Widget;
 using AndroidX.DrawerLayout.Widget;
-using SyvaBex.Cloud.REST;
+using ForIT.Cloud.REST;
 using System;
 using Android.Views;
 using System.Threading;

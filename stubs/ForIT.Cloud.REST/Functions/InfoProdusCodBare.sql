@@ -1,0 +1,1 @@
+SELECT Denumire, CodBare, Categorie, UM, Pret, StocCurent, StocMin FROM Produse WHERE CodBare = @codbare

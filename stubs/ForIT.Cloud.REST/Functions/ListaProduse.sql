@@ -1,0 +1,1 @@
+SELECT IDProdus, Denumire, Categorie, Pret, StocCurent FROM Produse ORDER BY Denumire

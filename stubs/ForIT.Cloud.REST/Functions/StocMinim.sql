@@ -1,0 +1,1 @@
+SELECT IDProdus, Denumire, StocMin, StocCurent FROM Produse WHERE StocCurent < StocMin ORDER BY Denumire
