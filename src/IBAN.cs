@@ -21,10 +21,10 @@ namespace DorviVex.Mobile
 				if (Convert.ToInt32(pom) > with)
 					send = true;
 				}
-			// If the whole string never grows larger than with, this returns with itself, not the
-			// remainder; e.g. "5" mod 97 gives 97.
+			// If the whole string never grows larger than with, its own value gives the remainder;
+			// e.g. "5" mod 97 gives 5.
 			if (send == false)
-				return with;
+				return Convert.ToInt32(pom) % with;
 			int i = Convert.ToInt32(pom) % with;
 			for (; lastnr < strnr.Length; lastnr++)
 				{
