@@ -41,7 +41,7 @@ INSERT INTO Anulari VALUES (10, 1, 2.5, 1, {Today(9)}), (12, 2, 22, 2, {Today(10
         string folder = Path.Combine(Path.GetTempPath(), "dorvivex-" + Guid.NewGuid());
         Directory.CreateDirectory(Path.Combine(folder, "T1"));
         Directory.CreateDirectory(Path.Combine(folder, "T3"));
-        File.WriteAllText(Path.Combine(folder, "cloud.sql"), "INSERT INTO Users VALUES ('ana', 'parola1');"
+        File.WriteAllText(Path.Combine(folder, "cloud.sql"), "INSERT INTO Users VALUES ('ana', 'parola1'), ('mobilerTest', 'demo2');"
             + "INSERT INTO Stations VALUES ('T1', 'Test Shop', 1), ('T2', 'Closed Shop', 0), ('T3', 'Second Shop', 1);"
             + "INSERT INTO Functions VALUES ('ListaProduse', 'Lista Produse');");
         File.WriteAllText(Path.Combine(folder, "T1", "Magazin.sql"), Magazin);

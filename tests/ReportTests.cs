@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 public class ReportTests : AppTest
@@ -6,7 +8,7 @@ public class ReportTests : AppTest
     public void J2_BonuriFiscaleOpenADocumentsLines()
     {
         Start();
-        Shows(Do("tap Bonuri Fiscale"), "textView2: Bonuri Fiscale", "| B1 | " + $"{System.DateTime.Today.AddHours(9)} | C1 | 18.50", "| B3 | " + $"{System.DateTime.Today.AddHours(11)} | C1 | 18.00");
+        Shows(Do("tap Bonuri Fiscale"), "textView2: Bonuri Fiscale", $"| B1 | {DateTime.Today.AddHours(9)} | C1 | 18.50", $"| B3 | {DateTime.Today.AddHours(11)} | C1 | 18.00");
         Shows(Do("tap B1"), "textView2: Detalii", "| Paine | 5.000 | 2.50 | 12.50", "| Lapte | 1.000 | 6.00 | 6.00");
     }
 
@@ -14,7 +16,7 @@ public class ReportTests : AppTest
     public void J3_BonuriInAsteptareOpenADocumentsLines()
     {
         Start();
-        Shows(Do("tap Bonuri in Asteptare"), "textView2: Bonuri in Asteptare", "| A1 | " + $"{System.DateTime.Today.AddHours(11)} | C1 | 2.50");
+        Shows(Do("tap Bonuri in Asteptare"), "textView2: Bonuri in Asteptare", $"| A1 | {DateTime.Today.AddHours(11)} | C1 | 2.50");
         Shows(Do("tap A1"), "| Paine | 1.000 | 2.50 | 2.50");
     }
 
@@ -27,12 +29,35 @@ public class ReportTests : AppTest
     }
 
     [Fact]
-    public void J5_to_J7_InvoicesReceiptsAndPayments()
+    public void J5_Facturi()
     {
         Start();
-        Shows(Do("tap Facturi"), "| Beta SRL | F1 | " + $"{System.DateTime.Today:dd.MM.yyyy} | 100.00");
-        Shows(Do("back", "tap Incasari"), $"| I1 | {System.DateTime.Today:dd.MM.yyyy} 13:00 | 70.00 | Beta SRL | Card", $"| I2 | {System.DateTime.Today:dd.MM.yyyy} 13:00 | 30.00 | Ion | Numerar");
-        Shows(Do("back", "tap Plati"), $"| P2 | {System.DateTime.Today:dd.MM.yyyy} 14:00 | 15.25 | Gaz | Ordin de plata");
+        Shows(Do("tap Facturi"), $"| Beta SRL | F1 | {DateTime.Today:dd.MM.yyyy} | 100.00");
+    }
+
+    [Fact]
+    public void J6_Incasari()
+    {
+        Start();
+        Shows(Do("tap Incasari"), $"| I1 | {DateTime.Today:dd.MM.yyyy} 13:00 | 70.00 | Beta SRL | Card", $"| I2 | {DateTime.Today:dd.MM.yyyy} 13:00 | 30.00 | Ion | Numerar");
+    }
+
+    [Fact]
+    public void J7_Plati()
+    {
+        Start();
+        Shows(Do("tap Plati"), $"| P2 | {DateTime.Today:dd.MM.yyyy} 14:00 | 15.25 | Gaz | Ordin de plata");
+    }
+
+    [Fact]
+    public void AReportWhoseCallFailsShowsNoGrid()
+    {
+        Start();
+        File.Delete(Path.Combine(Environment.GetEnvironmentVariable("DORVIVEX_DATA"), "T1", "Magazin.sql"));
+        string screen = Do("tap Facturi");
+        Shows(screen, "textView2: Vanzari Facturi");
+        Assert.DoesNotContain("| ", screen);
+        Assert.DoesNotContain("progressBar1", screen);
     }
 
     [Fact]
@@ -58,14 +83,14 @@ public class ReportTests : AppTest
     {
         Start();
         Shows(Do("menu Produse Anulate"), "| Eva | 22.00", "| Dan | 2.50");
-        Shows(Do("tap Eva"), "textView2: Produse Anulate Operator", $"| Unt | 2.000 | 22.00 | {System.DateTime.Today:dd.MM.yyyy} 10:00");
+        Shows(Do("tap Eva"), "textView2: Produse Anulate Operator", $"| Unt | 2.000 | 22.00 | {DateTime.Today:dd.MM.yyyy} 10:00");
     }
 
     [Fact]
     public void J11_CanceledProductsByDate()
     {
         Start();
-        Shows(Do("menu Produse Anulate pe Data"), $"| Paine | 1.000 | 2.50 | Dan | {System.DateTime.Today:dd.MM.yyyy} 09:00", $"| Unt | 2.000 | 22.00 | Eva | {System.DateTime.Today:dd.MM.yyyy} 10:00");
+        Shows(Do("menu Produse Anulate pe Data"), $"| Paine | 1.000 | 2.50 | Dan | {DateTime.Today:dd.MM.yyyy} 09:00", $"| Unt | 2.000 | 22.00 | Eva | {DateTime.Today:dd.MM.yyyy} 10:00");
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using Android.Host;
 using Xunit;
 
 public class SessionTests : AppTest
@@ -7,13 +8,15 @@ public class SessionTests : AppTest
     {
         string screen = Start(signedIn: false);
         Shows(screen, "lblVanzariBonuri");
-        Do("menu home", "tap Cont", "type txtUser ana");
+        Do("menu home", "tap Cont", "type txtUser mobilerTest");
         Shows(Do("tap Autentificare"), "err_message: Introduceti utilizatorul si parola!");
         Shows(Do("type txtPassword gresit", "tap Autentificare"), "err_message: Utilizator sau parola gresita!");
-        Shows(Do("type txtPassword parola1", "tap Autentificare"), "== SelectStationActivity: Contoso - Forms MobileR", "Test Shop (checked)");
+        Shows(Do("type txtPassword demo2", "tap Autentificare"), "== SelectStationActivity: Contoso - Forms MobileR", "Test Shop (checked)");
         Shows(Do("tap Continua"), "== SelectDatabaseActivity: Contoso - Forms MobileR", "Magazin", "Vechi");
         Shows(Do("tap Continua"), "err_message: Selectati o baza de date!");
-        Shows(Do("tap Magazin", "tap Continua", "menu home"), "lblVanzariBonuri: 58.50", "lblFooter: T1(Test Shop)/Magazin", "btnMenuCurrentUser: ana");
+        Shows(Do("tap Magazin", "tap Continua", "menu home"), "lblVanzariBonuri: 58.50", "lblFooter: T1(Test Shop)/Magazin", "btnMenuCurrentUser: DEMO: mobilerTest");
+        // A restart signs in with the saved pair and keeps the station and database.
+        Shows(Phone.Start(), "lblVanzariBonuri: 58.50", "lblFooter: T1(Test Shop)/Magazin", "Lista Produse");
     }
 
     [Fact]

@@ -28,7 +28,7 @@ namespace Android.Host
 		static Thread uiThread;
 		static Type resource;
 
-		public static AppCompatActivity Top => stack.LastOrDefault ();
+		static AppCompatActivity Top => stack.LastOrDefault ();
 
 		public static void Main ()
 			{
