@@ -65,9 +65,7 @@ namespace Android.Host
 			string[] words = command.Trim ().Split (new[] { ' ' }, 2);
 			string arg = words.Length > 1 ? words[1].Trim () : "";
 			AppCompatActivity top = Top;
-			if (top == null)
-				Say ("the app is closed");
-			else
+			if (top != null)
 				Run (() => {
 					switch (words[0])
 						{

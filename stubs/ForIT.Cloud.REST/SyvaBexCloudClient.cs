@@ -39,7 +39,7 @@ namespace ForIT.Cloud.REST
 				{
 				connection.Open ();
 				SqliteCommand command = connection.CreateCommand ();
-				command.CommandText = string.Concat (scripts.Select (File.ReadAllText));
+				command.CommandText = string.Join (";\n", scripts.Select (File.ReadAllText));
 				command.ExecuteNonQuery ();
 				command.CommandText = sql;
 				foreach (var parameter in parameters ?? new Dictionary<string, string> ())
