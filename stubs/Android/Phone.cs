@@ -78,9 +78,10 @@ namespace Android.Host
 							break;
 						case "type":
 							string[] field = arg.Split (new[] { ' ' }, 2);
-							if (Find (top, field[0]) is EditText edit)
+							View target = Find (top, field[0]);
+							if (target is EditText edit)
 								edit.Text = field.Length > 1 ? field[1] : "";
-							else
+							else if (target != null)
 								Say ($"{field[0]} is no text field");
 							break;
 						case "menu":
