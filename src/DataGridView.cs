@@ -34,30 +34,30 @@ namespace DorviVex.Mobile
         {
             if (tableLayoutHeader != null)
             {
-                tableLayoutHeader.Dispose();
                 if (tableLayoutHeader.LayoutParameters != null)
                     tableLayoutHeader.LayoutParameters.Dispose();
+                tableLayoutHeader.Dispose();
                 tableLayoutHeader = null;
             }
             if (layoutHeader != null)
             {
-                layoutHeader.Dispose();
                 if (layoutHeader.LayoutParameters != null)
                     layoutHeader.LayoutParameters.Dispose();
+                layoutHeader.Dispose();
                 layoutHeader = null;
             }
             if (tableLayout != null)
             {
-                tableLayout.Dispose();
                 if (tableLayout.LayoutParameters != null)
                     tableLayout.LayoutParameters.Dispose();
+                tableLayout.Dispose();
                 tableLayout = null;
             }
             if (scrollView != null)
             {
-                scrollView.Dispose();
                 if (scrollView.LayoutParameters != null)
                     scrollView.LayoutParameters.Dispose();
+                scrollView.Dispose();
                 scrollView = null;
             }
         }

@@ -46,13 +46,13 @@ namespace DorviVex.Mobile
 			if (iban == null)
 				throw new ArgumentNullException("iban");
 
-			// replace spaces and check for digits and letters
-			iban = iban.Replace(" ", "").ToUpper();
+			// replace spaces and check for ASCII digits and letters
+			iban = iban.Replace(" ", "").ToUpperInvariant();
 			// Length is checked after spaces are removed; 34 is the upper bound used for an IBAN.
 			if (iban.Length < 8 || iban.Length > 34)
 				return false;
 			foreach (char c in iban)
-				if (!char.IsLetterOrDigit(c))
+				if (!(c >= '0' && c <= '9') && !(c >= 'A' && c <= 'Z'))
 					return false;
 
 			// move first 4 letters to end of iban
@@ -75,8 +75,8 @@ namespace DorviVex.Mobile
 			{
 			if (!Check(iban))
 				return false;
-			// Compares characters 5 to 8 of the compacted IBAN with bic. A null bic throws.
-			return iban.Replace(" ", "").ToUpper().Substring(4, 4) == bic.ToUpper();
+			// Compares characters 5 to 8 of the compacted IBAN, the bank code, with the first four of bic. A null bic throws.
+			return bic.ToUpperInvariant().StartsWith(iban.Replace(" ", "").ToUpperInvariant().Substring(4, 4), StringComparison.Ordinal);
 			}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace DorviVex.Mobile
 		/// </summary>
 		public static string Format(string iban)
 			{
-			string clear = iban.Replace (" ", "").ToUpper ();
+			string clear = iban.Replace (" ", "").ToUpperInvariant ();
 			string result = "";
 			for (int i = 0; i < clear.Length; i++)
 				{

@@ -459,7 +459,7 @@ namespace DorviVex.Mobile
             System.Threading.Thread t = new System.Threading.Thread(delegate ()
             {
                 // If any call throws, the exception is swallowed and none of the labels are
-                // changed. The posted block is skipped, so the previous figures stay on screen.
+                // changed: the previous figures stay on screen and only the progress bar is hidden.
                 try
                 {
                     vanzariBonuriFiscale = App.VanzariBonuriFiscale();
@@ -498,7 +498,7 @@ namespace DorviVex.Mobile
                 }
                 catch
                 {
-
+                    RunOnUiThread(() => progressBar.Visibility = ViewStates.Gone);
                 }
 
             });

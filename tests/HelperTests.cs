@@ -33,6 +33,11 @@ public class HelperTests
         Assert.True(IBAN.Check("RO49 AAAA 1B31 0075 9384 0000"));
         Assert.False(IBAN.Check("RO49 AAAA 1B31 0075 9384 0001"));
         Assert.False(IBAN.Check("RO49-AAAA"));
+        // Full-width digits, as a phone keyboard may give, are not digits of an IBAN.
+        Assert.False(IBAN.Check("RO49 AAAA 1B31 0075 9384 000\uFF10"));
+        // The bank code, characters 5 to 8, begins the BIC.
+        Assert.True(IBAN.CheckEx("RO49 AAAA 1B31 0075 9384 0000", "aaaaro2x"));
+        Assert.False(IBAN.CheckEx("RO49 AAAA 1B31 0075 9384 0000", "BBBBRO2X"));
         // The whole number stays below 97: its remainder is 1.
         Assert.True(IBAN.Check("00010000"));
         Assert.Equal("RO49 AAAA 1B31 0075 9384 0000", IBAN.Format("ro49aaaa1b31007593840000"));
