@@ -150,7 +150,7 @@ namespace DorviVex.Mobile
                 foreach (var item in App.GetVisibleFunctions())
                 {
                     var subItem = menu.Add(item.DisplayName);
-                    subItem.SetOnMenuItemClickListener(new MyCLickListener
+                    subItem.SetOnMenuItemClickListener(new MyClickListener
                     {
                         MainActivity = this,
                         Function = item
@@ -168,7 +168,7 @@ namespace DorviVex.Mobile
         /// click listener. Each instance keeps its own function and activity, so every submenu
         /// entry opens its own report.
         /// </summary>
-        public class MyCLickListener : Java.Lang.Object, IMenuItemOnMenuItemClickListener
+        public class MyClickListener : Java.Lang.Object, IMenuItemOnMenuItemClickListener
         {
             public CloudFunction Function { get; set; }
             public MainActivity MainActivity { get; set; }
@@ -221,7 +221,7 @@ namespace DorviVex.Mobile
 
 
                 case Resource.Id.mnuReportCanceledProductsByDate:
-                    StartProduseAnulateActivity2();
+                    StartProduseAnulatePeDataActivity();
                     break;
                 // These ids belong to drawer buttons that already have click handlers. Here they
                 // fall through to the base handler without doing anything.
@@ -245,7 +245,7 @@ namespace DorviVex.Mobile
             App.Auth();
         }
 
-        public void StartProduseAnulateActivity2()
+        public void StartProduseAnulatePeDataActivity()
         {
             // Each column needs a matching header, weight and format at the same index. "N3" and
             // "N2" are .NET numeric formats with 3 and 2 decimals.
@@ -402,9 +402,9 @@ namespace DorviVex.Mobile
         /// The flag only switches between the fiscal and held receipt reports. Both use the same
         /// columns and the same document-detail drill-down.
         /// </summary>
-        void StartBonuriFiscaleActivity(bool isTest)
+        void StartBonuriFiscaleActivity(bool inAsteptare)
         {
-            StartGenericReportActivity(isTest ? "BonuriAsteptare" : "BonuriFiscale", isTest ? "Bonuri in Asteptare" : "Bonuri Fiscale",
+            StartGenericReportActivity(inAsteptare ? "BonuriAsteptare" : "BonuriFiscale", inAsteptare ? "Bonuri in Asteptare" : "Bonuri Fiscale",
                 columns: new string[] { "NrDoc", "DataDoc", "CasaDeMarcat", "TotalDocument" }, headers: new string[] { "Nr.doc.", "Data doc.", "POS", "Total" },
                 weights: new float[] { 1f, 1.5f, 1f, 1f },
                 formats: new string[] { "", "", "", "N2" },
