@@ -142,32 +142,32 @@ namespace DorviVex.Mobile
                     // A drill-down report takes priority. Otherwise a row opens product info only
                     // when the result has an IDProdus column, matched case-insensitively.
                     if(!string.IsNullOrEmpty(functionName2))
-                        dataGridView.RowClick += (object x, DataGridViewRowClickEventArgs y) =>
+                        dataGridView.RowClick += (object sender, DataGridViewRowClickEventArgs e) =>
                         {
                             // The Pk column value of the tapped row becomes the next report's
                             // parameter value under ParamName.
-                            string pkValue = y.Row[pk].GetValue().ToString();
+                            string pkValue = e.Row[pk].GetValue().ToString();
                             StartGenericReportActivity(functionName2, title2, columns2, headers2, weights2, formats2,paramName, pkValue);
                         };
                     else
                     {
-                        bool hasPr = false;
+                        bool hasIdProdus = false;
                         foreach (string c in tableResult.ColumnNames)
                         {
                             if (c.ToLower() == "IDProdus".ToLower())
                             {
-                                hasPr = true;
+                                hasIdProdus = true;
                                 break;
                             }
                         }
-                        if(hasPr)
+                        if(hasIdProdus)
                         {
                             txtDetalii.Visibility = Android.Views.ViewStates.Visible;
-                            dataGridView.RowClick += (object x, DataGridViewRowClickEventArgs y) =>
+                            dataGridView.RowClick += (object sender, DataGridViewRowClickEventArgs e) =>
                             {
                                 // The cast assumes IDProdus holds a boxed int. The lookup uses the
                                 // exact name "IDProdus" even though the check above ignores case.
-                                int pkValue = (int)y.Row["IDProdus"].Value;
+                                int pkValue = (int)e.Row["IDProdus"].Value;
                                 Android.Content.Intent intent = new Android.Content.Intent(this, typeof(ProductInfoActivity));
                                 intent.PutExtra("ProductID", pkValue);
                                 StartActivity(intent);
@@ -182,7 +182,7 @@ namespace DorviVex.Mobile
             t.Start();
         }
 
-        public void StartGenericReportActivity(string functionName, string title, string[] columns,string[] headers,float[] weights,string[] formats,string ap,string av)
+        public void StartGenericReportActivity(string functionName, string title, string[] columns,string[] headers,float[] weights,string[] formats,string additionalParamName,string additionalParamValue)
         {
             Android.Content.Intent intent = new Android.Content.Intent(this,typeof(GenericReportActivity));
             intent.PutExtra("FunctionName", functionName);
@@ -190,8 +190,8 @@ namespace DorviVex.Mobile
             intent.PutExtra("Headers", headers);
             intent.PutExtra("Weights", weights);
             intent.PutExtra("Title", title);
-            intent.PutExtra("AdditionalParamName", ap);
-            intent.PutExtra("AdditionalParamValue", av);
+            intent.PutExtra("AdditionalParamName", additionalParamName);
+            intent.PutExtra("AdditionalParamValue", additionalParamValue);
             // Missing or wrongly sized formats are replaced with one empty string per column, so
             // the child screen's formats[i] lookup stays in range. The child gets no second-level
             // extras, so its rows can drill down no further.

@@ -79,11 +79,11 @@ namespace DorviVex.Mobile
 					new DataGridViewColumn(){ ColumnName = "StocMin", Weight = 0.5f, Header = "Stoc Min.", Format = "N3", HAlign = DataGridViewColumn.ColumnAlign.Right  },
 					new DataGridViewColumn(){ ColumnName = "StocCurent", Weight = 0.5f, Header = "Stoc Curent", Format = "N3", HAlign = DataGridViewColumn.ColumnAlign.Right  }
 					}, progressBar);
-				dg.RowClick += (x, y) => 
+				dg.RowClick += (sender, e) => 
 					{
 					// The cast assumes the IDProdus cell holds a boxed int; any other type throws
 					// here.
-					int productID = (int)y.Row["IDProdus"].Value;
+					int productID = (int)e.Row["IDProdus"].Value;
 					Intent i = new Intent (this, typeof(ProductInfoActivity));
 					i.PutExtra ("ProductID", productID);
 					StartActivity (i);

@@ -98,11 +98,11 @@ namespace DorviVex.Mobile
 					new DataGridViewColumn(){ ColumnName = "Cant", Weight = 0.5f, Header = "Cant", Format = "N3", HAlign = DataGridViewColumn.ColumnAlign.Right  },
 					new DataGridViewColumn(){ ColumnName = "Total", Weight = 0.5f, Header = "Total", Format = "N2", HAlign = DataGridViewColumn.ColumnAlign.Right  }
 					}, progressBar);
-				dg.RowClick += (x, y) => 
+				dg.RowClick += (sender, e) => 
 					{
 					// Assumes every row carries an int IDProdus column, even though it is not one
 					// of the displayed columns.
-					int productID = (int)y.Row["IDProdus"].Value;
+					int productID = (int)e.Row["IDProdus"].Value;
 					Intent i = new Intent (this, typeof(ProductInfoActivity));
 					i.PutExtra ("ProductID", productID);
 					StartActivity (i);
