@@ -44,7 +44,7 @@ namespace DorviVex.Mobile
 			txtTitle = FindViewById<TextView> (Resource.Id.txtTitle);
 			txtTitle.Text = "Stoc Minim";
 
-			// One-shot timer: fires once after 1000 ms (period -1), so the first load runs after
+			// One-shot timer: fires once after 1000 ms (no period), so the first load runs after
 			// the layout is shown rather than inside OnCreate.
 			new Timer (
 				data =>{
@@ -54,7 +54,7 @@ namespace DorviVex.Mobile
 						ProcessStocMinim ();
 						});
 					},
-				null, 1000, -1);
+				null, 1000, Timeout.Infinite);
 			}
 
 		private void ProcessStocMinim()
@@ -65,10 +65,9 @@ namespace DorviVex.Mobile
 				// blank rather than stale.
 				parentGrid.RemoveAllViews ();
 
-				string s;
 				// A null, invalid or column-less table returns early; the finally block still
 				// hides the progress bar.
-				Table table = App.CallFunction ("StocMinim", out s);
+				Table table = App.CallFunction ("StocMinim", out _);
 				if (table == null || !table.IsValid || table.Columns.Length == 0)
 					return;
 				

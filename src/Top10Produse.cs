@@ -55,7 +55,7 @@ namespace DorviVex.Mobile
 				ProcessTop10 ("VBF_Top_10_Cantitativ");
 				};
 
-			// One-shot timer: after 1000 ms it loads the by-value list once (period -1), moved to
+			// One-shot timer: after 1000 ms it loads the by-value list once (no period), moved to
 			// the UI thread.
 			new Timer (
 				data =>{
@@ -63,7 +63,7 @@ namespace DorviVex.Mobile
 						ProcessTop10 ("VBF_Top_10_Valoric");
 						});
 					},
-				null, 1000, -1);
+				null, 1000, Timeout.Infinite);
 			}
 
 		/// <summary>
@@ -84,8 +84,7 @@ namespace DorviVex.Mobile
 				// stacks two grids.
 				parentGrid.RemoveAllViews ();
 
-				string s;
-				Table table = App.CallFunction (functionName, out s);
+				Table table = App.CallFunction (functionName, out _);
 				// On a missing or empty result the grid stays cleared and the finally block hides
 				// the progress bar.
 				if (table == null || !table.IsValid || table.Columns.Length == 0)
