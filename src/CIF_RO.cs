@@ -11,7 +11,6 @@ namespace DorviVex.Mobile
 		/// </summary>
 		public static bool Check(string cif)
 			{
-			bool Result;
 			try
 				{
 				cif = cif.ToLower ();
@@ -33,8 +32,7 @@ namespace DorviVex.Mobile
 				string revControlString = Reverse (controlString);
 				string revCif = Reverse (cif);
 
-				char firstDigitChar = revCif[0];
-				int firstDigit = int.Parse (firstDigitChar.ToString ());
+				int firstDigit = int.Parse (revCif[0].ToString ());
 				int result = 0;
 
 				for (int i = 1; i < revCif.Length; i++)
@@ -47,15 +45,12 @@ namespace DorviVex.Mobile
 				if (result == 10)
 					result = 0;
 
-				Result = (result == firstDigit);
-				return Result;
+				return result == firstDigit;
 				}
 			catch
 				{
-				Result = false;
+				return false;
 				}
-
-			return Result;
 			}
 
 		/// <summary>
@@ -96,7 +91,7 @@ namespace DorviVex.Mobile
 
 				// Only validates that the date exists, e.g. day "31" in month "02" throws and
 				// returns false. The parsed value itself is not used.
-				DateTime d = DateTime.ParseExact(
+				DateTime.ParseExact(
 					string.Format("{0}/{1}/{2}",
 						cnp.Substring(1, 2), cnp.Substring(3, 2), cnp.Substring(5, 2)),
 					"yy/MM/dd", CultureInfo.InvariantCulture);
@@ -137,11 +132,11 @@ namespace DorviVex.Mobile
 
 		public static string RO_AdjustCompanyName(string companyName)
 			{
-			string companyName2 = companyName.ToLower();
+			string companyNameLower = companyName.ToLower();
 			// Matching is case-insensitive, but the rest of the name keeps its original case; the
 			// first matching prefix wins.
 			foreach (var key in new string[] { "sc ", "s.c ", "s.c. ", "sc. " }) {
-				if (companyName2.StartsWith(key)) {
+				if (companyNameLower.StartsWith(key)) {
 					companyName = companyName.Substring(key.Length).Trim();
 					break;
 				}
@@ -156,9 +151,9 @@ namespace DorviVex.Mobile
 		// Remove the SC prefix from the company name
 		public static string RO_AdjustCompanyNameRemoveSC(string companyName)
 			{
-			string companyName2 = companyName.ToLower ();
+			string companyNameLower = companyName.ToLower ();
 			foreach (var key in new string[] { "sc ", "s.c ", "s.c. ", "sc. ", }) {
-				if (companyName2.StartsWith (key)) {
+				if (companyNameLower.StartsWith (key)) {
 					companyName = companyName.Substring (key.Length).Trim ();
 					break;
 					}
