@@ -8,28 +8,28 @@ namespace DorviVex.Mobile
 	public static class IBAN
 		{
 		// str mod nr
-		private static int strmod(string strnr, int with)
+		private static int strmod(string strnr, int divisor)
 			{
-			// Computes strnr mod with digit by digit, so numbers too long for int can be handled.
+			// Computes strnr mod divisor digit by digit, so numbers too long for int can be handled.
 			// strnr must contain digits only, or Convert throws.
 			int lastnr = 0;
-			string pom = "";
-			bool send = false;
-			while ((send == false) && (lastnr < strnr.Length))
+			string prefix = "";
+			bool exceeded = false;
+			while ((exceeded == false) && (lastnr < strnr.Length))
 				{
-				pom += strnr[lastnr++].ToString();
-				if (Convert.ToInt32(pom) > with)
-					send = true;
+				prefix += strnr[lastnr++].ToString();
+				if (Convert.ToInt32(prefix) > divisor)
+					exceeded = true;
 				}
-			// If the whole string never grows larger than with, its own value gives the remainder;
+			// If the whole string never grows larger than divisor, its own value gives the remainder;
 			// e.g. "5" mod 97 gives 5.
-			if (send == false)
-				return Convert.ToInt32(pom) % with;
-			int i = Convert.ToInt32(pom) % with;
+			if (exceeded == false)
+				return Convert.ToInt32(prefix) % divisor;
+			int i = Convert.ToInt32(prefix) % divisor;
 			for (; lastnr < strnr.Length; lastnr++)
 				{
 				i = Convert.ToInt32(
-					i.ToString() + strnr[lastnr].ToString()) % with;
+					i.ToString() + strnr[lastnr].ToString()) % divisor;
 				}
 			return i;
 			}
